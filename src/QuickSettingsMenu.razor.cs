@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
-using Jalnovik.AppComponent.DynamicDataGrid.Models;
 using Jalnovik.IxlaLix.Core;
 using Jalnovik.IxlaLix.Display;
 using Jalnovik.IxlaLix.Inputs.DynamicForms;

@@ -1,0 +1,7 @@
+namespace Jalnovik.IxlaLix.Core;
+
+public enum PaletteMode
+{
+    Light,
+    Dark
+}
