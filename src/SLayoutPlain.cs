@@ -1,6 +1,7 @@
 using System;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using IxlaLix.ExceptionHandling;
 using Jalnovik.IxlaLix.Core;
@@ -66,15 +67,15 @@ public class SLayoutPlain : SLayoutComponentBase
                             ));
                 __builder3.AddAttribute(26, "ErrorContent", (RenderFragment<Exception>)((exception) => (__builder4) =>
                 {
-                    __builder4.OpenElement(27, "ApplicationErrorState");
-                    __builder4.AddAttribute(28, "Title", "Error");
-                    __builder4.AddAttribute(29, "Body", "Error Body");
-                    __builder4.AddAttribute(30, "Image", "images/error.svg");
-                    __builder4.AddAttribute(31, "OnPrimaryButtonClick", "OnApplicationErrorPrimaryButtonClick");
-                    __builder4.AddAttribute(32, "PrimaryButtonLabel", "PrimaryButtonLabel");
-                    __builder4.AddAttribute(33, "PrimaryButtonIcon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 5.69l5 4.5V18h-2v-6H9v6H7v-7.81l5-4.5M12 3L2 12h3v8h6v-6h2v6h6v-8h3L12 3z\"/>");
-                    __builder4.AddAttribute(34, "DiagnosticInfo", exception.ToString());
-                    __builder4.CloseElement();
+                    __builder4.OpenComponent<ApplicationErrorState>(27);
+                    __builder4.AddComponentParameter(28, "Title", "Error");
+                    __builder4.AddComponentParameter(29, "Body", new MarkupString("Error Body"));
+                    __builder4.AddComponentParameter(30, "Image", "images/error.svg");
+                    __builder4.AddComponentParameter(31, "OnPrimaryButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnApplicationErrorPrimaryButtonClick));
+                    __builder4.AddComponentParameter(32, "PrimaryButtonLabel", "PrimaryButtonLabel");
+                    __builder4.AddComponentParameter(33, "PrimaryButtonIcon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 5.69l5 4.5V18h-2v-6H9v6H7v-7.81l5-4.5M12 3L2 12h3v8h6v-6h2v6h6v-8h3L12 3z\"/>");
+                    __builder4.AddComponentParameter(34, "DiagnosticInfo", exception.ToString());
+                    __builder4.CloseComponent();
                 }
                             )
                                     );
