@@ -17,7 +17,7 @@ namespace Jalnovik.IxlaLix.Pages
 
     private async Task Login()
     {
-      await AuthProvider.LoginAsync("John Doe").ConfigureAwait(false);
+      await AuthProvider.LoginAsync("John Doe");
       mudResponsiveMenu.CloseDialog();
       // Re-render so the menu reflects the new sign-in state.
       StateHasChanged();
@@ -25,7 +25,7 @@ namespace Jalnovik.IxlaLix.Pages
 
     private async Task Logout()
     {
-      await AuthProvider.LogoutAsync().ConfigureAwait(false);
+      await AuthProvider.LogoutAsync();
       mudResponsiveMenu.CloseDialog();
       StateHasChanged();
     }

@@ -130,9 +130,7 @@ namespace Jalnovik.IxlaLix.Pages
                 Position = DialogPosition.BottomCenter
             };
 
-            // ConfigureAwait(false) means the assignment may run off the renderer's context;
-            // activeDialog is only read later from event handlers.
-            activeDialog = await dialogService.ShowAsync(DialogComponentType, Label, parameters, options).ConfigureAwait(false);
+            activeDialog = await dialogService.ShowAsync(DialogComponentType, Label, parameters, options);
         }
     }
 
