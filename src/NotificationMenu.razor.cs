@@ -21,7 +21,7 @@ namespace Jalnovik.IxlaLix.Pages
             builder.AddComponentParameter(3, "Color", Color.Inherit);
             // Anchored at the bottom-right of the bell and opening from its top-right corner, so
             // the list drops down aligned to the right edge.
-            builder.AddComponentParameter(4, "AnchorOrigin", (Origin?)Origin.BottomRight);
+            builder.AddComponentParameter(4, "AnchorOrigin", Origin.BottomRight);
             builder.AddComponentParameter(5, "TransformOrigin", Origin.TopRight);
             // Follows the current theme's density setting each time the menu renders.
             builder.AddComponentParameter(6, "Dense", UserUIPreferences.CurrentAppTheme.ElementDense);

@@ -4,7 +4,6 @@ using MudBlazor;
 using Jalnovik.IxlaLix.Core;
 using Jalnovik.IxlaLix.Display;
 using Jalnovik.IxlaLix.Inputs.DynamicForms;
-using Microsoft.AspNetCore.Components;
 
 namespace Jalnovik.IxlaLix.Pages;
 

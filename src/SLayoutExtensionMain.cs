@@ -1,6 +1,7 @@
 using System;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using MudBlazor;
 using IxlaLix.ExceptionHandling;
@@ -30,8 +31,8 @@ public class SLayoutExtensionMain : SLayoutComponentBase
         // Theme and dark mode come from UserUIPreferences on every render, so a change there takes
         // effect on the next render of this layout.
         __builder.OpenComponent<MudThemeProvider>(0);
-        __builder.AddComponentParameter(1, "Theme", (global::MudBlazor.MudTheme?)UserUIPreferences.CurrentAppTheme);
-        __builder.AddComponentParameter(2, "IsDarkMode", (bool?)UserUIPreferences.IsDarkTheme);
+        __builder.AddComponentParameter(1, "Theme", UserUIPreferences.CurrentAppTheme);
+        __builder.AddComponentParameter(2, "IsDarkMode", UserUIPreferences.IsDarkTheme);
         __builder.CloseComponent();
         __builder.AddMarkupContent(3, "\n");
         // Popover, dialog and snackbar providers sit outside the layout tree so that popovers,
@@ -59,8 +60,8 @@ public class SLayoutExtensionMain : SLayoutComponentBase
             __builder2.AddAttribute(15, "ChildContent", (RenderFragment)((__builder3) =>
             {
                 __builder3.OpenComponent<MudFab>(16);
-                __builder3.AddComponentParameter(17, "Color", (global::MudBlazor.Color)global::MudBlazor.Color.Primary);
-                __builder3.AddComponentParameter(18, "StartIcon", (string)"<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
+                __builder3.AddComponentParameter(17, "Color", Color.Primary);
+                __builder3.AddComponentParameter(18, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
                 __builder3.CloseComponent();
             }
                     ));
@@ -69,7 +70,7 @@ public class SLayoutExtensionMain : SLayoutComponentBase
             // Right-to-left is applied around the whole layout, so the drawer and the main content
             // both follow UserUIPreferences.IsRTL.
             __builder2.OpenComponent<MudRTLProvider>(20);
-            __builder2.AddComponentParameter(21, "RightToLeft", (bool?)UserUIPreferences.IsRTL);
+            __builder2.AddComponentParameter(21, "RightToLeft", UserUIPreferences.IsRTL);
             __builder2.AddAttribute(22, "ChildContent", (RenderFragment)((__builder3) =>
             {
                 __builder3.OpenComponent<MudLayout>(23);
@@ -78,14 +79,14 @@ public class SLayoutExtensionMain : SLayoutComponentBase
                     __builder4.OpenComponent<MudDrawer>(25);
                     // The drawer is always passed Open = true, so this layout shows the side menu
                     // at all times.
-                    __builder4.AddComponentParameter(26, "Open", (bool?)true);
+                    __builder4.AddComponentParameter(26, "Open", true);
                     __builder4.AddAttribute(27, "ChildContent", (RenderFragment)((__builder5) =>
                     {
                         __builder5.OpenComponent<MudDrawerHeader>(28);
                         __builder5.AddAttribute(29, "ChildContent", (RenderFragment)((__builder6) =>
                         {
                             __builder6.OpenComponent<MudText>(30);
-                            __builder6.AddComponentParameter(31, "Typo", (global::MudBlazor.Typo?)global::MudBlazor.Typo.h3);
+                            __builder6.AddComponentParameter(31, "Typo", Typo.h3);
                             __builder6.AddAttribute(32, "ChildContent", (RenderFragment)((__builder7) =>
                             {
                                 // The title and the menu content are read from
@@ -120,7 +121,7 @@ public class SLayoutExtensionMain : SLayoutComponentBase
                         __builder5.AddAttribute(43, "ErrorContent", (RenderFragment<Exception>)((exception) => (__builder6) =>
                         {
                             __builder6.OpenComponent<MudContainer>(44);
-                            __builder6.AddComponentParameter(45, "MaxWidth", (global::MudBlazor.MaxWidth?)UserUIPreferences.ContentMaxWidth);
+                            __builder6.AddComponentParameter(45, "MaxWidth", UserUIPreferences.ContentMaxWidth);
                             __builder6.AddComponentParameter(46, "Class", "d-flex flex-column d-flex align-center justify-center");
                             // A height of 100vh inside a flex column centers the error state
                             // vertically in the viewport.
@@ -131,17 +132,17 @@ public class SLayoutExtensionMain : SLayoutComponentBase
                                 __builder7.AddComponentParameter(50, "Title", (string?)Localizer[ApplicationResource.Application_Error_Title]);
                                 // The localized body is wrapped in MarkupString, so the resource
                                 // text is rendered as raw HTML and not encoded.
-                                __builder7.AddComponentParameter(51, "Body", (MarkupString?)new MarkupString(Localizer[ApplicationResource.Application_Error_Body]));
-                                __builder7.AddComponentParameter(52, "Image", (string?)"images/error.svg");
+                                __builder7.AddComponentParameter(51, "Body", new MarkupString(Localizer[ApplicationResource.Application_Error_Body]));
+                                __builder7.AddComponentParameter(52, "Image", "images/error.svg");
                                 // The callback is created with this layout as receiver, so the
                                 // click is handled by OnApplicationErrorPrimaryButtonClick on this
                                 // layout and the layout re-renders afterwards.
-                                __builder7.AddComponentParameter(53, "OnPrimaryButtonClick", (global::Microsoft.AspNetCore.Components.EventCallback<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>)global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => OnApplicationErrorPrimaryButtonClick()));
+                                __builder7.AddComponentParameter(53, "OnPrimaryButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => OnApplicationErrorPrimaryButtonClick()));
                                 __builder7.AddComponentParameter(54, "PrimaryButtonLabel", (string?)Localizer[ApplicationResource.Application_Error_PrimaryButtonLabel]);
-                                __builder7.AddComponentParameter(55, "PrimaryButtonIcon", (string?)"<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 5.69l5 4.5V18h-2v-6H9v6H7v-7.81l5-4.5M12 3L2 12h3v8h6v-6h2v6h6v-8h3L12 3z\"/>");
+                                __builder7.AddComponentParameter(55, "PrimaryButtonIcon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 5.69l5 4.5V18h-2v-6H9v6H7v-7.81l5-4.5M12 3L2 12h3v8h6v-6h2v6h6v-8h3L12 3z\"/>");
                                 // The full exception text, including its stack trace, is passed as
                                 // diagnostic info.
-                                __builder7.AddComponentParameter(56, "DiagnosticInfo", (string?)exception.ToString());
+                                __builder7.AddComponentParameter(56, "DiagnosticInfo", exception.ToString());
                                 __builder7.CloseComponent();
                             }
                                         ));
@@ -153,7 +154,7 @@ public class SLayoutExtensionMain : SLayoutComponentBase
                         // after the boundary is rendered, so it is unset before the first render.
                         __builder5.AddComponentReferenceCapture(57, (__value) =>
                         {
-                            AppErrorBoundary = (global::IxlaLix.ExceptionHandling.ApplicationErrorBoundary)__value;
+                            AppErrorBoundary = (ApplicationErrorBoundary)__value;
                         }
                                     );
                         __builder5.CloseComponent();

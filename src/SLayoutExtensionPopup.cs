@@ -1,6 +1,7 @@
 using System;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using MudBlazor;
 using IxlaLix.ExceptionHandling;
@@ -25,8 +26,8 @@ public class SLayoutExtensionPopup : SLayoutComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<MudThemeProvider>(0);
-        __builder.AddComponentParameter(1, "Theme", (global::MudBlazor.MudTheme?)UserUIPreferences.CurrentAppTheme);
-        __builder.AddComponentParameter(2, "IsDarkMode", (bool?)UserUIPreferences.IsDarkTheme);
+        __builder.AddComponentParameter(1, "Theme", UserUIPreferences.CurrentAppTheme);
+        __builder.AddComponentParameter(2, "IsDarkMode", UserUIPreferences.IsDarkTheme);
         __builder.CloseComponent();
         __builder.AddMarkupContent(3, "\n");
         // The popover, dialog and snackbar providers give popups opened from this layout a place
@@ -53,15 +54,15 @@ public class SLayoutExtensionPopup : SLayoutComponentBase
             __builder2.AddAttribute(15, "ChildContent", (RenderFragment)((__builder3) =>
             {
                 __builder3.OpenComponent<MudFab>(16);
-                __builder3.AddComponentParameter(17, "Color", (global::MudBlazor.Color)global::MudBlazor.Color.Primary);
-                __builder3.AddComponentParameter(18, "StartIcon", (string)"<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
+                __builder3.AddComponentParameter(17, "Color", Color.Primary);
+                __builder3.AddComponentParameter(18, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
                 __builder3.CloseComponent();
             }
                         ));
             __builder2.CloseComponent();
             __builder2.AddMarkupContent(19, "\n\n    ");
             __builder2.OpenComponent<MudRTLProvider>(20);
-            __builder2.AddComponentParameter(21, "RightToLeft", (bool?)UserUIPreferences.IsRTL);
+            __builder2.AddComponentParameter(21, "RightToLeft", UserUIPreferences.IsRTL);
             __builder2.AddAttribute(22, "ChildContent", (RenderFragment)((__builder3) =>
             {
                 __builder3.OpenComponent<MudLayout>(23);
@@ -84,7 +85,7 @@ public class SLayoutExtensionPopup : SLayoutComponentBase
                         __builder5.AddAttribute(31, "ErrorContent", (RenderFragment<Exception>)((exception) => (__builder6) =>
                         {
                             __builder6.OpenComponent<MudContainer>(32);
-                            __builder6.AddComponentParameter(33, "MaxWidth", (global::MudBlazor.MaxWidth?)UserUIPreferences.ContentMaxWidth);
+                            __builder6.AddComponentParameter(33, "MaxWidth", UserUIPreferences.ContentMaxWidth);
                             __builder6.AddComponentParameter(34, "Class", "d-flex flex-column d-flex align-center justify-center");
                             __builder6.AddComponentParameter(35, "Style", "height: 100vh;");
                             __builder6.AddAttribute(36, "ChildContent", (RenderFragment)((__builder7) =>
@@ -93,14 +94,14 @@ public class SLayoutExtensionPopup : SLayoutComponentBase
                                 __builder7.AddComponentParameter(38, "Title", (string?)Localizer[ApplicationResource.Application_Error_Title]);
                                 // The localized text is rendered as raw HTML because it is wrapped
                                 // in MarkupString.
-                                __builder7.AddComponentParameter(39, "Body", (MarkupString?)new MarkupString(Localizer[ApplicationResource.Application_Error_Body]));
-                                __builder7.AddComponentParameter(40, "Image", (string?)"images/error.svg");
+                                __builder7.AddComponentParameter(39, "Body", new MarkupString(Localizer[ApplicationResource.Application_Error_Body]));
+                                __builder7.AddComponentParameter(40, "Image", "images/error.svg");
                                 // The click is routed to OnApplicationErrorPrimaryButtonClick on
                                 // this layout instance.
-                                __builder7.AddComponentParameter(41, "OnPrimaryButtonClick", (global::Microsoft.AspNetCore.Components.EventCallback<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>)global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => OnApplicationErrorPrimaryButtonClick()));
+                                __builder7.AddComponentParameter(41, "OnPrimaryButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => OnApplicationErrorPrimaryButtonClick()));
                                 __builder7.AddComponentParameter(42, "PrimaryButtonLabel", (string?)Localizer[ApplicationResource.Application_Error_PrimaryButtonLabel]);
-                                __builder7.AddComponentParameter(43, "PrimaryButtonIcon", (string?)"<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 5.69l5 4.5V18h-2v-6H9v6H7v-7.81l5-4.5M12 3L2 12h3v8h6v-6h2v6h6v-8h3L12 3z\"/>");
-                                __builder7.AddComponentParameter(44, "DiagnosticInfo", (string?)exception.ToString());
+                                __builder7.AddComponentParameter(43, "PrimaryButtonIcon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 5.69l5 4.5V18h-2v-6H9v6H7v-7.81l5-4.5M12 3L2 12h3v8h6v-6h2v6h6v-8h3L12 3z\"/>");
+                                __builder7.AddComponentParameter(44, "DiagnosticInfo", exception.ToString());
                                 __builder7.CloseComponent();
                             }
                                         ));
@@ -112,7 +113,7 @@ public class SLayoutExtensionPopup : SLayoutComponentBase
                         // stays unset until then.
                         __builder5.AddComponentReferenceCapture(45, (__value) =>
                         {
-                            AppErrorBoundary = (global::IxlaLix.ExceptionHandling.ApplicationErrorBoundary)__value;
+                            AppErrorBoundary = (ApplicationErrorBoundary)__value;
                         }
                                     );
                         __builder5.CloseComponent();

@@ -42,8 +42,8 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 		__builder.OpenComponent<MudThemeProvider>(0);
 		// The theme and dark mode are read on every render. A change in UserUIPreferences shows up
 		// only after this layout re-renders.
-		__builder.AddComponentParameter(1, "Theme", (object) (MudTheme) UserUIPreferences.CurrentAppTheme);
-		__builder.AddComponentParameter(2, "IsDarkMode", (object) UserUIPreferences.IsDarkTheme);
+		__builder.AddComponentParameter(1, "Theme", UserUIPreferences.CurrentAppTheme);
+		__builder.AddComponentParameter(2, "IsDarkMode", UserUIPreferences.IsDarkTheme);
 		__builder.CloseComponent();
 		__builder.AddMarkupContent(3, "\n");
 		__builder.OpenComponent<MudDialogProvider>(4);
@@ -64,18 +64,18 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 			// In right-to-left mode the button is pinned 16px from the left and the right offset
 			// is cleared, so it sits on the start side. The z-index of 1200 applies in both
 			// directions.
-			__builder2.AddComponentParameter(14, "Style", (object) (UserUIPreferences.IsRTL ? "left: 16px; right: unset; z-index: 1200;" : "z-index: 1200;"));
+			__builder2.AddComponentParameter(14, "Style", UserUIPreferences.IsRTL ? "left: 16px; right: unset; z-index: 1200;" : "z-index: 1200;");
 			__builder2.AddAttribute( 15, "ChildContent", (RenderFragment)((RenderTreeBuilder __builder3) =>
 	{
 		__builder3.OpenComponent<MudFab>(16);
-		__builder3.AddComponentParameter(17, "Color", (object) Color.Primary);
-		__builder3.AddComponentParameter(18, "StartIcon", (object) "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
+		__builder3.AddComponentParameter(17, "Color", Color.Primary);
+		__builder3.AddComponentParameter(18, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
 		__builder3.CloseComponent();
 		}));
 		__builder2.CloseComponent();
 		__builder2.AddMarkupContent(19, "\n\n        ");
 		__builder2.OpenComponent<MudRTLProvider>(20);
-		__builder2.AddComponentParameter(21, "RightToLeft", (object) UserUIPreferences.IsRTL);
+		__builder2.AddComponentParameter(21, "RightToLeft", UserUIPreferences.IsRTL);
 		
 		// Layout goes here
 		
@@ -85,21 +85,21 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 		__builder3.AddAttribute(24, "ChildContent", (RenderFragment) ( (__builder4) =>
 		{
 			__builder4.OpenComponent<MudAppBar>(25);
-			__builder4.AddComponentParameter(26, "Dense", (object) UserUIPreferences.CurrentAppTheme.ElementDense);
+			__builder4.AddComponentParameter(26, "Dense", UserUIPreferences.CurrentAppTheme.ElementDense);
 			__builder4.AddAttribute(27, "ChildContent", (RenderFragment)((__builder5) =>
 			{
 				__builder5.OpenComponent<MudIconButton>(28);
-				__builder5.AddComponentParameter(29, "Icon", (object) "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M3 18h18v-2H3v2zm0-5h18v-2H3v2zm0-7v2h18V6H3z\"/>");
-				__builder5.AddComponentParameter(30, "Color", (object) Color.Inherit);
-				__builder5.AddComponentParameter(31, "Edge", (object) Edge.Start);
+				__builder5.AddComponentParameter(29, "Icon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M3 18h18v-2H3v2zm0-5h18v-2H3v2zm0-7v2h18V6H3z\"/>");
+				__builder5.AddComponentParameter(30, "Color", Color.Inherit);
+				__builder5.AddComponentParameter(31, "Edge", Edge.Start);
 				// Wired to the same EnableSidebar flag as the drawer's two-way binding, so the
 				// button and the drawer's own close action stay in step.
-				__builder5.AddComponentParameter(32, "OnClick", (object) EventCallback.Factory.Create<MouseEventArgs>((object) this, new Action(ToggleSidebar)));
+				__builder5.AddComponentParameter(32, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, ToggleSidebar));
 				__builder5.CloseComponent();
 				__builder5.AddMarkupContent(33, "\n                ");
 				__builder5.OpenComponent<MudHidden>(34);
 				// Adds a spacer before the home link on screens below the md breakpoint.
-				__builder5.AddComponentParameter(35, "Breakpoint", (object) Breakpoint.MdAndUp);
+				__builder5.AddComponentParameter(35, "Breakpoint", Breakpoint.MdAndUp);
 				__builder5.AddAttribute(36, "ChildContent", (RenderFragment)((__builder6) =>
 				{
 					__builder6.OpenComponent<MudSpacer>(37);
@@ -108,25 +108,25 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 				__builder5.CloseComponent();
 				__builder5.AddMarkupContent(38, "\n\n                ");
 				__builder5.OpenComponent<MudLink>(39);
-				__builder5.AddComponentParameter(40, "Href", (object) LayoutService.LayoutInfo.HomePath);
-				__builder5.AddComponentParameter(41, "Color", (object) Color.Inherit);
-				__builder5.AddComponentParameter(42, "Underline", (object) Underline.None);
-				__builder5.AddComponentParameter(43, "Class", (object) "d-flex align-center");
+				__builder5.AddComponentParameter(40, "Href", LayoutService.LayoutInfo.HomePath);
+				__builder5.AddComponentParameter(41, "Color", Color.Inherit);
+				__builder5.AddComponentParameter(42, "Underline", Underline.None);
+				__builder5.AddComponentParameter(43, "Class", "d-flex align-center");
 				__builder5.AddAttribute(44, "ChildContent", (RenderFragment)((__builder6) =>
 				{
 					__builder6.OpenComponent<MudIcon>(45);
-					__builder6.AddComponentParameter(46, "Icon", (object) Jalnovik.Assets.UN.Icons.UNEmblem);
-					__builder6.AddComponentParameter(47, "Size", (object) Size.Large);
+					__builder6.AddComponentParameter(46, "Icon", Jalnovik.Assets.UN.Icons.UNEmblem);
+					__builder6.AddComponentParameter(47, "Size", Size.Large);
 					__builder6.CloseComponent();
 					__builder6.AddMarkupContent(48, "\n                    ");
 					__builder6.OpenComponent<MudHidden>(49);
 					// The title text is hidden on small screens, leaving only the emblem as the
 					// home link.
-					__builder6.AddComponentParameter(50, "Breakpoint", (object) Breakpoint.SmAndDown);
+					__builder6.AddComponentParameter(50, "Breakpoint", Breakpoint.SmAndDown);
 					__builder6.AddAttribute(51, "ChildContent", (RenderFragment)((__builder7) =>
 					{
 						__builder7.OpenComponent<MudText>(52);
-						__builder7.AddComponentParameter(53, "Class", (object) "mx-4");
+						__builder7.AddComponentParameter(53, "Class", "mx-4");
 						__builder7.AddAttribute(54, "ChildContent", (RenderFragment)((__builder8) =>
 						{
 							__builder8.AddContent(55, LayoutService.LayoutInfo.ApplicationTitle);
@@ -141,17 +141,17 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 				__builder5.CloseComponent();
 				__builder5.AddMarkupContent(58, "\n\n                ");
 				__builder5.OpenComponent<MudStack>(59);
-				__builder5.AddComponentParameter(60, "Row", (object) true);
+				__builder5.AddComponentParameter(60, "Row", true);
 				__builder5.AddAttribute(61, "ChildContent", (RenderFragment)((__builder6) =>
 				{
 					__builder6.OpenComponent<MudHidden>(62);
 					// Quick settings and notifications are hidden on extra-small screens. The
 					// account menu after this block is always shown.
-					__builder6.AddComponentParameter(63, "Breakpoint", (object) Breakpoint.Xs);
+					__builder6.AddComponentParameter(63, "Breakpoint", Breakpoint.Xs);
 					__builder6.AddAttribute(64, "ChildContent", (RenderFragment)((__builder7) =>
 					{
 						__builder7.OpenComponent<QuickSettingsMenu>(65);
-						__builder7.AddComponentParameter(66, "SettingsURL", (object) LayoutService.LayoutInfo.SettingsPath);
+						__builder7.AddComponentParameter(66, "SettingsURL", LayoutService.LayoutInfo.SettingsPath);
 						__builder7.CloseComponent();
 						__builder7.AddMarkupContent(67, "\n                        ");
 						__builder7.OpenComponent<NotificationMenu>(68);
@@ -160,7 +160,7 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 					__builder6.CloseComponent();
 					__builder6.AddMarkupContent(69, "\n                    ");
 					__builder6.OpenComponent<AuthMenu>(70);
-					__builder6.AddComponentParameter(71, "SettingsURL", (object) LayoutService.LayoutInfo.SettingsPath);
+					__builder6.AddComponentParameter(71, "SettingsURL", LayoutService.LayoutInfo.SettingsPath);
 					__builder6.CloseComponent();
 				}));
 				__builder5.CloseComponent();
@@ -169,11 +169,11 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 			__builder4.AddMarkupContent(72, "\n\n                ");
 			__builder4.OpenComponent<MudDrawer>(73);
 			// With clip mode set to Always, the drawer sits below the app bar and never covers it.
-			__builder4.AddComponentParameter(74, "ClipMode", (object) DrawerClipMode.Always);
-			__builder4.AddComponentParameter(75, "Open", (object) EnableSidebar);
+			__builder4.AddComponentParameter(74, "ClipMode", DrawerClipMode.Always);
+			__builder4.AddComponentParameter(75, "Open", EnableSidebar);
 			// Two-way binding for Open. It lets the drawer write back when it closes itself, so
 			// EnableSidebar does not go stale.
-			__builder4.AddComponentParameter(76, "OpenChanged", (object) EventCallback.Factory.Create<bool>((object) this, EventCallback.Factory.CreateInferred<bool>((object) this, (Action<bool>) (__value => EnableSidebar = __value), EnableSidebar)));
+			__builder4.AddComponentParameter(76, "OpenChanged", EventCallback.Factory.Create<bool>(this, EventCallback.Factory.CreateInferred<bool>(this, __value => EnableSidebar = __value, EnableSidebar)));
 			__builder4.AddAttribute(77, "ChildContent", (RenderFragment)((__builder5) =>
 			{
 				__builder5.AddContent(78, LayoutService.LayoutInfo.NavMenuContent);
@@ -185,11 +185,11 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 			// target.
 			__builder4.AddAttribute(81, "class", "content-scope");
 			__builder4.OpenComponent<MudMainContent>(82);
-			__builder4.AddComponentParameter(83, "Class", (object) "pb-15");
+			__builder4.AddComponentParameter(83, "Class", "pb-15");
 			__builder4.AddAttribute(84, "ChildContent", (RenderFragment)((__builder5) =>
 			{
 				__builder5.OpenComponent<MudContainer>(85);
-				__builder5.AddComponentParameter(86, "MaxWidth", (object) UserUIPreferences.ContentMaxWidth);
+				__builder5.AddComponentParameter(86, "MaxWidth", UserUIPreferences.ContentMaxWidth);
 				__builder5.AddAttribute(87, "ChildContent", (RenderFragment)((__builder6) =>
 				{
 					
@@ -197,8 +197,8 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 					if (LayoutService.LayoutInfo.BreadCrumbItems.Count > 1)
 					{
 						__builder6.OpenComponent<MudBreadcrumbs>(88);
-						__builder6.AddComponentParameter(89, "Class", (object) "px-0");
-						__builder6.AddComponentParameter(90, "Items", (object) LayoutService.LayoutInfo.BreadCrumbItems);
+						__builder6.AddComponentParameter(89, "Class", "px-0");
+						__builder6.AddComponentParameter(90, "Items", LayoutService.LayoutInfo.BreadCrumbItems);
 						__builder6.CloseComponent();
 					}
 					
@@ -215,22 +215,22 @@ public class SLayoutManagementSystemAuth : SLayoutComponentBase
 								__builder7.AddContent(93, Body);
 							}));
 							
-							__builder6.AddAttribute(94, "ErrorContent", (RenderFragment<Exception>)((exception) => (RenderFragment)((__builder7) =>
+							__builder6.AddAttribute(94, "ErrorContent", (RenderFragment<Exception>)((exception) => (__builder7) =>
 							{
 								__builder7.OpenComponent<ApplicationErrorState>(95);
-								__builder7.AddComponentParameter(96, "Title", (object) (string) Localizer[ApplicationResource.Application_Error_Title]);
+								__builder7.AddComponentParameter(96, "Title", (string) Localizer[ApplicationResource.Application_Error_Title]);
 								// The localized body is passed as raw markup, so the resource text
 								// may contain HTML and must not carry user-supplied values.
-								__builder7.AddComponentParameter(97, "Body", (object) (MarkupString) (string) Localizer[ApplicationResource.Application_Error_Body]);
-								__builder7.AddComponentParameter(98, "Image", (object) "/images/error.svg");
-								__builder7.AddComponentParameter(99, "PrimaryButtonLabel", (object) (string) Localizer[ApplicationResource.Application_Error_PrimaryButtonLabel]);
-								__builder7.AddComponentParameter(100, "PrimaryButtonIcon", (object) "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M10 20v-6h4v6h5v-8h3L12 3 2 12h3v8z\"/>");
-								__builder7.AddComponentParameter(101, "OnPrimaryButtonClick", (object) EventCallback.Factory.Create<MouseEventArgs>((object) this, (Action) (() => OnApplicationErrorPrimaryButtonClick())));
+								__builder7.AddComponentParameter(97, "Body", (MarkupString) (string) Localizer[ApplicationResource.Application_Error_Body]);
+								__builder7.AddComponentParameter(98, "Image", "/images/error.svg");
+								__builder7.AddComponentParameter(99, "PrimaryButtonLabel", (string) Localizer[ApplicationResource.Application_Error_PrimaryButtonLabel]);
+								__builder7.AddComponentParameter(100, "PrimaryButtonIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M10 20v-6h4v6h5v-8h3L12 3 2 12h3v8z\"/>");
+								__builder7.AddComponentParameter(101, "OnPrimaryButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => OnApplicationErrorPrimaryButtonClick()));
 								// The full exception text, including the stack trace, is handed to
 								// the error screen as diagnostic info.
-								__builder7.AddComponentParameter(102, "DiagnosticInfo", (object) exception.ToString());
+								__builder7.AddComponentParameter(102, "DiagnosticInfo", exception.ToString());
 								__builder7.CloseComponent();
-							})));
+							}));
 							
 							// Keeps a reference to the boundary so that the primary button's
 							// handler in the base class can act on it. The reference is reassigned

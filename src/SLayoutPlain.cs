@@ -20,8 +20,8 @@ public class SLayoutPlain : SLayoutComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<MudThemeProvider>(0);
-        __builder.AddComponentParameter(1, "Theme", (global::MudBlazor.MudTheme?)UserUIPreferences.CurrentAppTheme);
-        __builder.AddComponentParameter(2, "IsDarkMode", (bool?)UserUIPreferences.IsDarkTheme);
+        __builder.AddComponentParameter(1, "Theme", UserUIPreferences.CurrentAppTheme);
+        __builder.AddComponentParameter(2, "IsDarkMode", UserUIPreferences.IsDarkTheme);
         __builder.CloseComponent();
         __builder.AddMarkupContent(3, "\n");
         // The providers are in a different order than in the extension layouts. Each is still a
@@ -47,7 +47,7 @@ public class SLayoutPlain : SLayoutComponentBase
             __builder2.AddAttribute(15, "ChildContent", (RenderFragment)((__builder3) =>
             {
                 __builder3.OpenComponent<MudFab>(16);
-                __builder3.AddComponentParameter(17, "Color", (global::MudBlazor.Color)global::MudBlazor.Color.Primary);
+                __builder3.AddComponentParameter(17, "Color", Color.Primary);
                 __builder3.AddComponentParameter(18, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
                 __builder3.CloseComponent();
             }
@@ -55,7 +55,7 @@ public class SLayoutPlain : SLayoutComponentBase
             __builder2.CloseComponent();
             __builder2.AddMarkupContent(19, "\n\n    ");
             __builder2.OpenComponent<MudRTLProvider>(20);
-            __builder2.AddComponentParameter(21, "RightToLeft", (bool?)UserUIPreferences.IsRTL);
+            __builder2.AddComponentParameter(21, "RightToLeft", UserUIPreferences.IsRTL);
             __builder2.AddAttribute(22, "ChildContent", (RenderFragment)((__builder3) =>
             {
                 // The boundary wraps Body directly inside the right-to-left provider.
@@ -82,7 +82,7 @@ public class SLayoutPlain : SLayoutComponentBase
                 // Stores the boundary in AppErrorBoundary once it has rendered.
                 __builder3.AddComponentReferenceCapture(35, (__value) =>
                 {
-                    AppErrorBoundary = (global::IxlaLix.ExceptionHandling.ApplicationErrorBoundary)__value;
+                    AppErrorBoundary = (ApplicationErrorBoundary)__value;
                 }
                             );
                 __builder3.CloseComponent();
